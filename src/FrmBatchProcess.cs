@@ -8,6 +8,15 @@ namespace BatchProcess
 {
     public partial class FrmBatchProcess : Form
     {
+        // Sub-item positions in m_lvFileList, in the designer's column order.
+        private enum tagColIndex
+        {
+            eStatus = 3,
+            eErrorMsg,
+            eBeginTime,
+            eEndTime
+        }
+
         private List<BaseProcess> m_listProcess;
 
         public FrmBatchProcess()
