@@ -152,33 +152,32 @@ int GetConvertTime(void)
     return g_nConvertTime;
 }
 
-/* The length in ms from the header, 0 when the file can't be read. */
-int GetFsLength(const char *szFile)
+static int ReadHeader(const char *szFile, int *pnWidth, int *pnHeight, int *pnLength)
 {
     char szPath[4096];
-    int nWidth, nHeight, nLength;
     FILE *f;
 
     ToPosixPath(szPath, szFile, sizeof(szPath));
-    f = OpenMedia(szPath, &nWidth, &nHeight, &nLength);
+    f = OpenMedia(szPath, pnWidth, pnHeight, pnLength);
     if (f == NULL)
-        return 0;
+        return 1;
     fclose(f);
-    return nLength;
+    return 0;
+}
+
+/* The length in ms from the header, 0 when the file can't be read. */
+int GetFsLength(const char *szFile)
+{
+    int nWidth, nHeight, nLength;
+    return ReadHeader(szFile, &nWidth, &nHeight, &nLength) == 0 ? nLength : 0;
 }
 
 /* 0 with width and height filled, or 1 with nothing filled. */
 int GetP5FileHeaderDim(const char *szFile, int *pnWidth, int *pnHeight)
 {
-    char szPath[4096];
     int nWidth, nHeight, nLength;
-    FILE *f;
-
-    ToPosixPath(szPath, szFile, sizeof(szPath));
-    f = OpenMedia(szPath, &nWidth, &nHeight, &nLength);
-    if (f == NULL)
+    if (ReadHeader(szFile, &nWidth, &nHeight, &nLength) != 0)
         return 1;
-    fclose(f);
     *pnWidth = nWidth;
     *pnHeight = nHeight;
     return 0;

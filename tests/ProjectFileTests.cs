@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using BatchProcess.Project;
 using Xunit;
@@ -15,9 +16,9 @@ namespace BatchProcess.Tests
                 Assert.True(v5.Load(data.WriteProject("a", "5.0", "five")));
                 Assert.Equal("five author", v5.m_strAuthor);
 
-                // A version 6 file with its sections directly under the root has no project node.
-                string strFile = data.WriteProject("b", "5.0", "six");
-                System.IO.File.WriteAllText(strFile, System.IO.File.ReadAllText(strFile).Replace("\"5.0\"", "\"6.0\""));
+                // A version 6 file with its sections directly under the root, as version 5 keeps them.
+                string strFile = data.WriteProject("b", "6.0", "six");
+                File.WriteAllText(strFile, File.ReadAllText(strFile).Replace("<project>", "").Replace("</project>", ""));
                 Assert.False(new EverCamProjectFile().Load(strFile));
             }
         }

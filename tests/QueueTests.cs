@@ -37,10 +37,8 @@ namespace BatchProcess.Tests
             using (var data = new TestData())
             using (var form = new FrmBatchProcess())
             {
-                data.WriteProject("b", "6.0", "six");
-                data.WriteMedia("b", "six media");
-                data.WriteProject("c", "7.0", "seven");
-                data.WriteMedia("c", "seven media");
+                data.WriteProject("b", "6.0", "six", strMedia: "six media");
+                data.WriteProject("c", "7.0", "seven", strMedia: "seven media");
                 form.Show();
                 FormDriver.AddProjects(form, data.m_strRoot);
                 Button start = FormDriver.Get<Button>(form, "m_btnStart");
@@ -88,10 +86,8 @@ namespace BatchProcess.Tests
             using (var data = new TestData())
             using (var form = new FrmBatchProcess())
             {
-                data.WriteProject("b", "6.0", "six");
-                data.WriteMedia("b", "six media");
-                data.WriteProject("c", "6.0", "other");
-                data.WriteMedia("c", "other media");
+                data.WriteProject("b", "6.0", "six", strMedia: "six media");
+                data.WriteProject("c", "6.0", "other", strMedia: "other media");
                 form.Show();
                 FormDriver.AddProjects(form, data.m_strRoot);
                 ListView list = FormDriver.Get<ListView>(form, "m_lvFileList");
@@ -119,8 +115,7 @@ namespace BatchProcess.Tests
             using (var data = new TestData())
             using (var form = new FrmBatchProcess())
             {
-                data.WriteProject("b", "6.0", "six");
-                data.WriteMedia("b", "six media");
+                data.WriteProject("b", "6.0", "six", strMedia: "six media");
                 File.WriteAllText(Path.Combine(data.m_strRoot, "b.ecm"), "older");
                 form.Show();
                 FormDriver.AddProjects(form, data.m_strRoot);
@@ -138,8 +133,7 @@ namespace BatchProcess.Tests
             using (var data = new TestData())
             using (var form = new FrmBatchProcess())
             {
-                data.WriteProject("b", "6.0", "six");
-                data.WriteMedia("b", new string('x', 200000));
+                data.WriteProject("b", "6.0", "six", strMedia: new string('x', 200000));
                 form.Show();
                 FormDriver.AddProjects(form, data.m_strRoot);
 
@@ -162,10 +156,8 @@ namespace BatchProcess.Tests
             using (var data = new TestData())
             using (var form = new FrmBatchProcess())
             {
-                data.WriteProject("a", "5.0", "five", "oldstyle");
-                data.WriteMedia("a", "five media");
-                data.WriteProject("b", "6.0", "six", "mytemplate");
-                data.WriteMedia("b", "six media");
+                data.WriteProject("a", "5.0", "five", "oldstyle", strMedia: "five media");
+                data.WriteProject("b", "6.0", "six", "mytemplate", strMedia: "six media");
                 form.Show();
                 FormDriver.AddProjects(form, data.m_strRoot);
 

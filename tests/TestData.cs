@@ -23,9 +23,11 @@ namespace BatchProcess.Tests
         /// <summary>
         /// Writes strFolder\project.fsp: sections under the root for version 5, under project
         /// otherwise. bOptional adds the nodes that a file may lack (showcursor, audio bitrate,
-        /// screen size). The index has two position entries and a URL entry between them.
+        /// screen size). The index has two position entries and a URL entry between them. With
+        /// strMedia, a media.fs in the stand-in converter's form is written beside it: a header
+        /// line, then strMedia.
         /// </summary>
-        internal string WriteProject(string strFolder, string strVersion, string strTitle, string strTemplate = "default", bool bOptional = true)
+        internal string WriteProject(string strFolder, string strVersion, string strTitle, string strTemplate = "default", bool bOptional = true, string strMedia = null)
         {
             string strSections =
                 "<abstract><title>" + strTitle + "</title><author>" + strTitle + " author</author><manager>m</manager>" +
@@ -46,15 +48,9 @@ namespace BatchProcess.Tests
             Directory.CreateDirectory(strDir);
             string strFile = Path.Combine(strDir, "project.fsp");
             File.WriteAllText(strFile, "<fsp version=\"" + strVersion + "\">" + strSections + "</fsp>");
+            if (strMedia != null)
+                File.WriteAllText(Path.Combine(strDir, "media.fs"), "640 480 2000\n" + strMedia);
             return strFile;
-        }
-
-        /// <summary>
-        /// Writes strFolder\media.fs in the stand-in converter's form: a header line, then data.
-        /// </summary>
-        internal void WriteMedia(string strFolder, string strData)
-        {
-            File.WriteAllText(Path.Combine(m_strRoot, strFolder, "media.fs"), "640 480 2000\n" + strData);
         }
     }
 }
