@@ -13,7 +13,7 @@ namespace BatchProcess.Tests
 {
     /// <summary>
     /// Drives the program's forms as a person would: clicks their buttons and answers their modal
-    /// dialogs (the picker, the folder browser, message boxes) when they come up.
+    /// dialogs (the picker and the folder browser) when they come up.
     /// </summary>
     static class FormDriver
     {
