@@ -44,6 +44,8 @@ namespace BatchProcess
                     m_lvFileList.Items.Add(lvItem);
                 }
             }
+            // A form shown modally is not disposed when it closes.
+            frm.Dispose();
 
             UpdateButtonStatus();
         }

@@ -31,6 +31,8 @@ namespace BatchProcess.Tests
                 string strV6 = data.WriteProject("b", "6.0", "six");
                 string strV7 = data.WriteProject(Path.Combine("c", "deep"), "7.1", "seven");
                 data.WriteProject("d", "8.0", "eight");
+                data.WriteProject("e", "x", "no number");
+                File.WriteAllText(Path.Combine(data.m_strRoot, "e", "notes.fsp"), "not a project");
                 form.Show();
 
                 var picked = FormDriver.AddProjects(form, data.m_strRoot).OrderBy(r => r[1]).ToList();

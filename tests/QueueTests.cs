@@ -24,6 +24,14 @@ namespace BatchProcess.Tests
             return Row(form, strTitle).SubItems[3].Text;
         }
 
+        /// <summary>
+        /// The temp files and folders that a conversion may leave.
+        /// </summary>
+        static string[] TempEntries()
+        {
+            return Directory.GetFileSystemEntries(Path.GetTempPath(), "tmp*").Where(s => s.EndsWith(".tmp") || s.EndsWith("BatchProcess")).ToArray();
+        }
+
         static void StartAndWait(FrmBatchProcess form)
         {
             Button start = FormDriver.Get<Button>(form, "m_btnStart");
@@ -41,6 +49,7 @@ namespace BatchProcess.Tests
                 data.WriteProject("c", "7.0", "seven", strMedia: "seven media");
                 form.Show();
                 FormDriver.AddProjects(form, data.m_strRoot);
+                string[] arTemp = TempEntries();
                 Button start = FormDriver.Get<Button>(form, "m_btnStart");
                 ProgressBar progress = FormDriver.Get<ProgressBar>(form, "m_progressStatus");
                 Label label = FormDriver.Get<Label>(form, "m_lblStatus");
@@ -72,6 +81,7 @@ namespace BatchProcess.Tests
                 }
                 Assert.StartsWith("P6 2000\nsix media", File.ReadAllText(Path.Combine(data.m_strRoot, "b.ecm")));
                 Assert.StartsWith("E7 2000\nseven media", File.ReadAllText(Path.Combine(data.m_strRoot, "c.ecm")));
+                Assert.Empty(TempEntries().Except(arTemp));
 
                 // A second Start skips the rows already done.
                 StartAndWait(form);
@@ -93,6 +103,7 @@ namespace BatchProcess.Tests
                 ListView list = FormDriver.Get<ListView>(form, "m_lvFileList");
                 string strRunning = list.Items[0].SubItems[1].Text;
                 string strWaiting = list.Items[1].SubItems[1].Text;
+                string[] arTemp = TempEntries();
 
                 FormDriver.Click(form, "m_btnStart");
                 Assert.True(FormDriver.PumpUntil(() => Status(form, strRunning) == "transfering", 10));
@@ -104,6 +115,7 @@ namespace BatchProcess.Tests
                 Assert.True(FormDriver.Get<Button>(form, "m_btnExit").Enabled);
                 FormDriver.PumpUntil(() => false, 2);
                 Assert.Empty(Directory.GetFiles(data.m_strRoot, "*.ecm"));
+                Assert.Empty(TempEntries().Except(arTemp));
             }
         }
 
@@ -134,6 +146,7 @@ namespace BatchProcess.Tests
             using (var form = new FrmBatchProcess())
             {
                 data.WriteProject("b", "6.0", "six", strMedia: new string('x', 200000));
+                data.WriteProject("c", "6.0", "no media");
                 form.Show();
                 FormDriver.AddProjects(form, data.m_strRoot);
 
@@ -147,6 +160,14 @@ namespace BatchProcess.Tests
                 Assert.Equal("fail", cells[3]);
                 Assert.Equal("undefined error", cells[4]);
                 Assert.Equal("", cells[6]);
+                Assert.Equal("fail", Status(form, "no media"));
+                Assert.Empty(Directory.GetFiles(data.m_strRoot, "*.ecm"));
+
+                // Started again once the source is whole, it converts.
+                File.WriteAllText(Path.Combine(data.m_strRoot, "b", "media.fs"), "640 480 2000\nsix media");
+                StartAndWait(form);
+                Assert.Equal("done", Status(form, "six"));
+                Assert.StartsWith("P6 2000\nsix media", File.ReadAllText(Path.Combine(data.m_strRoot, "b.ecm")));
             }
         }
 
@@ -158,6 +179,7 @@ namespace BatchProcess.Tests
             {
                 data.WriteProject("a", "5.0", "five", "oldstyle", strMedia: "five media");
                 data.WriteProject("b", "6.0", "six", "mytemplate", strMedia: "six media");
+                File.WriteAllText(Path.Combine(data.m_strRoot, "b", "me.gif"), "GIF89a");
                 form.Show();
                 FormDriver.AddProjects(form, data.m_strRoot);
 
@@ -171,6 +193,8 @@ namespace BatchProcess.Tests
                 Assert.Equal("default", five.SelectSingleNode("project/configure/template").InnerText);
                 // Version 5 takes its screen size from the media header.
                 Assert.Equal("640x480", five.SelectSingleNode("project/configure/profile/screen/size").InnerText);
+                // Its photo is missing, so the project names the fallback photo put in its place.
+                Assert.Equal("photo.gif", five.SelectSingleNode("project/configure/photo").InnerText);
                 var items = five.SelectNodes("project/index/item").Cast<XmlNode>().ToList();
                 Assert.Equal(new[] { "title", "recdate", "pos" }, items[0].ChildNodes.Cast<XmlNode>().Select(n => n.Name));
                 Assert.Equal(new[] { "one|d1|0", "two|d3|1500" }, items.Select(i => string.Join("|", i.ChildNodes.Cast<XmlNode>().Select(n => n.InnerText))));
@@ -179,6 +203,7 @@ namespace BatchProcess.Tests
                 Assert.Equal("six", six.SelectSingleNode("project/abstract/title").InnerText);
                 Assert.Equal("mytemplate", six.SelectSingleNode("project/configure/template").InnerText);
                 Assert.Equal("1024x768", six.SelectSingleNode("project/configure/profile/screen/size").InnerText);
+                Assert.Equal("me.gif", six.SelectSingleNode("project/configure/photo").InnerText);
                 Assert.Equal(2, six.SelectNodes("project/index/item").Count);
             }
         }

@@ -51,8 +51,10 @@ namespace BatchProcess.Process
         override internal int GetProcessPercentage()
         {
             int nCurTime = FsApi.GetConvertTime();
-            // Elapsed time as a share of total length: 30 of 120 gives 25. Call it only after
-            // StartProcess sets m_nFsDuration; a zero length throws DivideByZeroException.
+            // Elapsed time as a share of total length: 30 of 120 gives 25. A media.fs whose length
+            // can't be read shows no progress, and its conversion ends in an error.
+            if (m_nFsDuration <= 0)
+                return 0;
             return nCurTime * 100 / m_nFsDuration;
         }
 
@@ -83,6 +85,9 @@ namespace BatchProcess.Process
             // major throws FormatException.
             int nFileFmt = Convert.ToInt32(arFileFmt[0]);
 
+            // A code kept from an earlier failed run is cleared.
+            m_nErrorCode = 0;
+
             // <Determine the output file name.
             m_strTmpDstFd = Path.GetTempFileName() + "BatchProcess";
             while (Directory.Exists(m_strTmpDstFd))
@@ -90,6 +95,8 @@ namespace BatchProcess.Process
                 m_strTmpDstFd = Path.GetTempFileName() + "BatchProcess";
             }
             Directory.CreateDirectory(m_strTmpDstFd);
+            // The empty file that GetTempFileName made only lent the folder its name.
+            File.Delete(m_strTmpDstFd.Substring(0, m_strTmpDstFd.Length - "BatchProcess".Length));
 
             // <Convert the media.fs file.
             string currfilefolder = Path.GetDirectoryName(m_strFilePath);
@@ -129,13 +136,11 @@ namespace BatchProcess.Process
         override internal void StopProcess()
         {
             FsApi.StopConvert();
+            Directory.Delete(m_strTmpDstFd, true);
         }
         
         override internal void PostProcess()
         {
-            //Save the new project file
-            m_pProject.Save(m_strTmpDstFd + "\\project.fsp");
-
             //Set extend data in project
             string strMediaPath = Path.GetDirectoryName(m_strFilePath);
             string cursor = strMediaPath+"\\icons\\cursor.gif";
@@ -151,8 +156,10 @@ namespace BatchProcess.Process
                 m_pProject.m_strPhotoFile = "photo.gif";
             }
 
-            // project.fsp must already be saved, since its path is passed to the library along
-            // with the converted media.
+            //Save the new project file, once the photo fallback has set its name
+            m_pProject.Save(m_strTmpDstFd + "\\project.fsp");
+
+            // The saved project.fsp is passed to the library along with the converted media.
             FsApi.SetExtendDataInProject(m_strTmpDstFd + "\\media.ecm", m_strTmpDstFd + "\\project.fsp", cursor, photo, inteIndex);
 
             //Save file
@@ -167,17 +174,23 @@ namespace BatchProcess.Process
                 nIndex++;
             }
 
-            File.Copy(m_strTmpDstFd + "\\media.ecm", strSaveFileName);
+            // A failed conversion leaves no output beside the folder.
+            if (m_nErrorCode == 0)
+                File.Copy(m_strTmpDstFd + "\\media.ecm", strSaveFileName);
+
+            // The temp folder and what was converted into it are removed.
+            Directory.Delete(m_strTmpDstFd, true);
         }
 
         override internal bool IsValid()
         {
             string strVersion = m_pProject.m_strVersion;
-            string[] arFileFmt = strVersion.Split('.');
-            int nFileFmt = Convert.ToInt32(arFileFmt[0]);
+            // A null version or a non-numeric major leaves 0, so it is rejected below.
+            int nFileFmt = 0;
+            if (strVersion != null)
+                int.TryParse(strVersion.Split('.')[0], out nFileFmt);
 
-            // Only majors 5 to 7 can be converted. A null version or a non-numeric major throws
-            // here rather than returning false.
+            // Only majors 5 to 7 can be converted.
             if (nFileFmt < 5 || nFileFmt > 7)
             {
 				return false;

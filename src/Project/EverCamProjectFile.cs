@@ -158,8 +158,10 @@ namespace BatchProcess.Project
                 //Index
                 xeProject = (XmlElement)m_xml.DocumentElement.SelectSingleNode(versionPrefix + "index");
                 m_strIndexType = "OL";
-                // GetAttribute returns an empty string when the attribute is absent.
-                m_strIndexType = xeProject.GetAttribute("type");
+                // Without a type attribute the index keeps "OL". A missing duration reads as an
+                // empty string.
+                if (xeProject.HasAttribute("type"))
+                    m_strIndexType = xeProject.GetAttribute("type");
                 m_strDuration = xeProject.GetAttribute("duration");
 
                 //listIndex
