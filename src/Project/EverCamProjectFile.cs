@@ -83,7 +83,7 @@ namespace BatchProcess.Project
 
                 // Version is the root's first attribute, whatever its name. The order of
                 // attributes in the file matters.
-                m_strVersion = m_xml.DocumentElement.Attributes[0].Value.ToString();
+                m_strVersion = m_xml.DocumentElement.Attributes[0].Value;
 
                 string[] arFileFmt = m_strVersion.Split('.');
                 int nFileFmt = Convert.ToInt32(arFileFmt[0]);
@@ -122,9 +122,9 @@ namespace BatchProcess.Project
                 m_strPhotoFile = xeProject.SelectSingleNode("photo").InnerText;
                 // Photo size and sound volume are taken from the first attribute of their node,
                 // whatever its name.
-                m_strPhotoSize = xeProject.SelectSingleNode("photo").Attributes[0].Value.ToString();
+                m_strPhotoSize = xeProject.SelectSingleNode("photo").Attributes[0].Value;
                 m_strSoundFile = xeProject.SelectSingleNode("sound").InnerText;
-                m_strSoundVolume = xeProject.SelectSingleNode("sound").Attributes[0].Value.ToString();
+                m_strSoundVolume = xeProject.SelectSingleNode("sound").Attributes[0].Value;
 
                 //Get showCursor value
                 XmlElement xeCursor = null;
