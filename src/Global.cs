@@ -33,9 +33,7 @@ namespace BatchProcess
             string[] files = Directory.GetFiles(strDirectory, strSearchPattern);
             foreach (string file in files)
             {
-                string strFileName = Path.GetFileName(file);
-                string strTempPath = Path.Combine(strDirectory, strFileName);
-                listFiles.Add(strTempPath);
+                listFiles.Add(file);
             }
 
             string[] subdirs = Directory.GetDirectories(strDirectory);
